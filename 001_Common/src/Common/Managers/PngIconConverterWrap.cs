@@ -1,0 +1,17 @@
+using System.IO;
+using Common.Interfaces;
+using Common.Utils;
+
+namespace Common.Managers
+{
+    /// <summary>
+    /// Instance wrapper around the static converter so that it can be injected and replaced.
+    /// </summary>
+    public class PngIconConverterWrap : IPngIconConverter
+    {
+        public bool ConvertToIcon(Stream input, Stream output)
+        {
+            return PngIconConverter.ConvertToIcon(input, output);
+        }
+    }
+}

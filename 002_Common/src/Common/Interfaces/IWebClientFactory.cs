@@ -1,0 +1,10 @@
+namespace Common.Interfaces
+{
+    public interface IWebClientFactory
+    {
+        /// <summary>
+        /// The caller disposes the returned client.
+        /// </summary>
+        IWebClient CreateWebClient();
+    }
+}

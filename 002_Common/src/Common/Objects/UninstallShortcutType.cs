@@ -1,0 +1,12 @@
+namespace Common.Objects
+{
+    /// <summary>
+    /// Kind of shortcut recorded for uninstall.
+    /// </summary>
+    public enum UninstallShortcutType
+    {
+        Unknown,
+        Application,
+        Playstore
+    }
+}

@@ -1,0 +1,11 @@
+namespace CommonProgressing
+{
+    /// <summary>
+    /// Progress senders.
+    /// </summary>
+    public enum CommonProgressSource
+    {
+        Msi,
+        Communicator
+    }
+}

@@ -1,3 +1,5 @@
+using System.Xml.Serialization;
+
 namespace Common.Objects
 {
     /// <summary>
@@ -19,5 +21,17 @@ namespace Common.Objects
         /// The Playstore shortcut type.
         /// </summary>
         Playstore = 2,
+
+        /// <summary>
+        /// The communicator shortcut type: an application shortcut by another name.
+        /// </summary>
+        [XmlIgnore]
+        Communicator = Application,
+
+        /// <summary>
+        /// The usual shortcut type, of no known kind: a url or bundle shortcut.
+        /// </summary>
+        [XmlIgnore]
+        Usual = Unknown,
     }
 }

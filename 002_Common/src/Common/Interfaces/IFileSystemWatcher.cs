@@ -1,4 +1,3 @@
-using Common.Windows.Objects;
 using System.IO;
 
 namespace Common.Interfaces

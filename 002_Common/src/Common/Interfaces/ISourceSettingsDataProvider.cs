@@ -1,6 +1,5 @@
 using Common.Objects;
 using Playstore.Interfaces;
-using Playstore.ServiceModel.Types.Api20;
 using Playstore.ServiceModel.Types.Api30;
 
 namespace Common.Interfaces

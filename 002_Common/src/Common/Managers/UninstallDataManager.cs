@@ -6,7 +6,6 @@ using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
 using Common.Interfaces;
-using Common.Managers.Helpers;
 using Common.Objects;
 using log4net;
 

@@ -1,3 +1,5 @@
+using System.Xml.Serialization;
+
 namespace Common.Objects
 {
     /// <summary>
@@ -7,6 +9,10 @@ namespace Common.Objects
     {
         Unknown,
         Application,
-        Playstore
+        Playstore,
+        [XmlIgnore]
+        Communicator = Application,
+        [XmlIgnore]
+        Usual = Unknown
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using Common.Windows.Interop.Guid;
 
 namespace Common.StatisticsMessaging
 {

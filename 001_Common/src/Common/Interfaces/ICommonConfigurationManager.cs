@@ -1,0 +1,11 @@
+using Common.Objects;
+
+namespace Common.Interfaces
+{
+    /// <summary>
+    /// The Common configuration manager interface.
+    /// </summary>
+    public interface ICommonConfigurationManager : IJsonDataManager<CommonConfiguration>
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Common.Objects
+{
+    public class DownloadedUpdateInfo
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Common.StatisticsMessaging
+{
+    public class SysInfoMessage
+    {
+    }
+}

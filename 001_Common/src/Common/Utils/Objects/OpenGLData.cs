@@ -1,0 +1,6 @@
+namespace Common.Utils.Objects
+{
+    public class OpenGLData
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace Downloader.Helpers
+{
+    /// <summary>
+    /// Windows Installer result codes.
+    /// </summary>
+    public enum MsiError
+    {
+        Success = 0
+    }
+}

@@ -1,0 +1,6 @@
+namespace Playstore.ServiceModel.Types.Ads
+{
+    public class AdUnitTypes
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Playstore.ServiceModel.Types.Api30
+{
+    public class AdCampaign31
+    {
+    }
+}

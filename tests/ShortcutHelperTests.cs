@@ -121,6 +121,18 @@ namespace Common.Tests
         }
 
         [Fact]
+        public void UrlShortcutWithoutIconUrlsGetsTheSavedDefaultIcon()
+        {
+            var appData = AppData;
+            appData.IconUrl = null;
+            appData.UrlShortcut.IconUrl = null;
+
+            Helper(appData).CreateDesktopShortcuts();
+
+            Assert.True(File.Exists(new ShortcutLinkCreator().GetExistingShortcutLink(dir["desk/Game Site.lnk"]).IconLocation));
+        }
+
+        [Fact]
         public void PlaystoreShortcutIsMadeOnceAndOnlyWithUserConfig()
         {
             Helper(AppData).CreateDesktopShortcuts();

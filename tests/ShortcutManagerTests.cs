@@ -50,6 +50,14 @@ namespace Common.Tests
         }
 
         [Fact]
+        public void MissingIconStillGivesTheShortcut()
+        {
+            Assert.True(manager.UpdateShortcut("com.a", "A", dir["missing.ico"], "", "", ""));
+
+            Assert.Equal(dir["missing.ico"], Link("A").IconLocation);
+        }
+
+        [Fact]
         public void UrlArgumentsKeepTheUrlInItsQuotes()
         {
             Assert.Equal("/c start \"\" \"http://x/?q=%22a%22\"", manager.GetArguments("", "http://x/?q=\"a\"", "", "", shortcutType: ShortcutType.Url));

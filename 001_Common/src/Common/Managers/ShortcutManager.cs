@@ -226,15 +226,14 @@ namespace Common.Managers
                 throw new ArgumentException("Cannot be null or whitespace.", nameof(appId));
             }
             var uninstallData = uninstallDataManager.Read();
-            // This check ignores case, while the lookup and the removal below compare exactly, so
-            // an id that differs only in case is found here but not removed.
+            // The check, the lookup and the removal below all ignore case.
             if (uninstallData.Shortcuts.All(x => !string.Equals(x?.AppId, appId, StringComparison.OrdinalIgnoreCase)))
             {
                 log.Warn($"Uninstall Data doesn't exists for appId='{appId}'.");
                 return;
             }
 
-            string filePath = uninstallData.Shortcuts.FirstOrDefault(val => val.AppId == appId)?.FilePath;
+            string filePath = uninstallData.Shortcuts.FirstOrDefault(val => string.Equals(val.AppId, appId, StringComparison.OrdinalIgnoreCase))?.FilePath;
 
             try
             {
@@ -267,7 +266,7 @@ namespace Common.Managers
             // only once.
             log.Info($"Delete shortcut: '{filePath}' for '{appId}'");
 
-            uninstallData.Shortcuts = uninstallData.Shortcuts.Where(val => val.AppId != appId).ToList();
+            uninstallData.Shortcuts = uninstallData.Shortcuts.Where(val => !string.Equals(val.AppId, appId, StringComparison.OrdinalIgnoreCase)).ToList();
             uninstallDataManager.Write(uninstallData);
         }
 
@@ -427,7 +426,7 @@ namespace Common.Managers
                     return true;
                 }
             }
-            catch (Exception ex) when (ex is ArgumentException || ex is Win32Exception)
+            catch (Exception ex) when (ex is ArgumentException || ex is Win32Exception || ex is IOException)
             {
                 try
                 {
@@ -437,9 +436,18 @@ namespace Common.Managers
                     // The whole input is read into memory first, so it is safe for the output path
                     // to be the same as the input path.
                     using (var inputStream = new MemoryStream(fileSystemManager.FileReadAllBytes(inputIconPath)))
-                    using (var outputStream = fileSystemManager.FileOpen(outputIconPath, FileMode.Create, FileAccess.Write, FileShare.ReadWrite))
+                    using (var convertedStream = new MemoryStream())
                     {
-                        result = convertFunc(inputStream, outputStream);
+                        result = convertFunc(inputStream, convertedStream);
+                        // The output file is opened only after a successful conversion, so a failed
+                        // one leaves the input file as it was.
+                        if (result)
+                        {
+                            using (var outputStream = fileSystemManager.FileOpen(outputIconPath, FileMode.Create, FileAccess.Write, FileShare.ReadWrite))
+                            {
+                                convertedStream.WriteTo(outputStream);
+                            }
+                        }
                     }
                     if (result)
                     {

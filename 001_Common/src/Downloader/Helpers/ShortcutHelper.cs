@@ -71,9 +71,10 @@ namespace Downloader.Helpers
             try
             {
                 const string L_256x = ".ico";
-                // With an APK URL the icon keeps the remote file's extension; otherwise it falls
-                // back to .ico.
+                // With an APK URL the icon keeps the remote file's extension where it has one;
+                // otherwise it falls back to .ico.
                 var iconExtension = !string.IsNullOrEmpty(this.applicationData.ApkUrl)
+                                    && !string.IsNullOrEmpty(Path.GetExtension(this.applicationData.IconUrl))
                     ? Path.GetExtension(this.applicationData.IconUrl)
                     : L_256x;
                 var iconFilename = this.applicationData.ApkPackageName + ".icon" + iconExtension;
@@ -84,7 +85,7 @@ namespace Downloader.Helpers
                 // the game-name folder.
                 if (string.IsNullOrEmpty(this.applicationData.IconUrl))
                 {
-                    using (var fileStream = new FileStream(iconFilePath, FileMode.OpenOrCreate))
+                    using (var fileStream = new FileStream(iconFilePath, FileMode.Create))
                     {
                         this.defaultIcon.Save(fileStream);
                     }
@@ -92,7 +93,7 @@ namespace Downloader.Helpers
 
                 this.CreateUrlShortcut(
                     this.applicationData.AppName,
-                    Path.Combine(this.startupData.LocalAppDataPath, iconFilename),
+                    iconFilePath,
                     ShortcutType.Url);
 
                 this.platformUtility.RefreshShortcuts(this.startupData.IsQuietMode);

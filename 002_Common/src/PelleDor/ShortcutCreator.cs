@@ -293,11 +293,13 @@ namespace PelleDor
                     Directory.CreateDirectory(iconDirPath);
                 }
 
-                // Without an app id, the name comes from the URL's file name, which already
-                // includes its extension. For example, "…/a.png" becomes "a.png.png".
-                string iconFileName = !string.IsNullOrEmpty(appId) ? appId : Path.GetFileName(iconUrl);
+                // Without an app id, the name comes from the file name of the URL's path (its query
+                // left out), which already includes its extension. For example, "…/a.png?v=2"
+                // becomes "a.png.png".
+                string iconUrlPath = new Uri(iconUrl).AbsolutePath;
+                string iconFileName = !string.IsNullOrEmpty(appId) ? appId : Path.GetFileName(iconUrlPath);
                 // Uses ".ico" when the URL has no extension.
-                string iconExtension = !string.IsNullOrEmpty(Path.GetExtension(iconUrl)) ? Path.GetExtension(iconUrl) : ".ico";
+                string iconExtension = !string.IsNullOrEmpty(Path.GetExtension(iconUrlPath)) ? Path.GetExtension(iconUrlPath) : ".ico";
                 string iconPath = Path.Combine(iconDirPath, iconFileName + iconExtension);
 
                 var request = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(iconUrl);

@@ -24,12 +24,12 @@ namespace PelleDor
             log.Info($"--------------- PelleDor started v. {Application.ProductVersion} ---------------");
 
             if (!ParseArgs(args, out var launchArgs))
-                return -2;
+                return (int)ErrorCode.EmptyInputArgs;
 
             if (!launchArgs.ShouldCreateAppShortcut && !launchArgs.ShouldCreatePlaystoreShortcut && !launchArgs.ShouldCreateRecommendedShortcuts)
             {
                 log.Warn("No shortcuts to create. Exit.");
-                return 1;
+                return (int)ErrorCode.NoShortcuts;
             }
 
             try
@@ -39,14 +39,14 @@ namespace PelleDor
                 // can refuse when it is not.
                 var shortcutCreator = new ShortcutCreator(info.IsProductInstalled);
                 if (!shortcutCreator.CheckDataCompleteness(launchArgs))
-                    return 2;
+                    return (int)ErrorCode.IncompleteData;
 
-                return shortcutCreator.CreateShortcuts(launchArgs) ? 0 : -1;
+                return shortcutCreator.CreateShortcuts(launchArgs) ? (int)ErrorCode.Success : (int)ErrorCode.FatalError;
             }
             catch (Exception e)
             {
                log.Error("Fatal error", e);
-               return -1;
+               return (int)ErrorCode.FatalError;
             }
         }
 

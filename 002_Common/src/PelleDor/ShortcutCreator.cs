@@ -36,42 +36,42 @@ namespace PelleDor
             try {
                 // DesktopPath must exist on disk, while the other common fields only need to be
                 // non-empty.
-                bool checkData1 = !string.IsNullOrEmpty(launchArgs.InstallPath)
+                bool isCommonDataComplete = !string.IsNullOrEmpty(launchArgs.InstallPath)
                                   && Directory.Exists(launchArgs.DesktopPath)
                                   && !string.IsNullOrEmpty(launchArgs.LocalAppDataPath)
                                   && !string.IsNullOrEmpty(launchArgs.Parent)
                                   && !string.IsNullOrEmpty(launchArgs.PlaystoreJsonFilePath);
-                if (!checkData1) {
+                if (!isCommonDataComplete) {
                     log.Warn("Required for all shortcuts: InstallPath, DesktopPath, LocalAppDataPath, Parent, PlaystoreJsonFilePath");
                 }
 
                 // This is false when the app shortcut was not requested, so that case logs no
                 // warning. It can still pass overall through another kind.
-                bool checkData2 = launchArgs.ShouldCreateAppShortcut
+                bool isAppShortcutDataComplete = launchArgs.ShouldCreateAppShortcut
                                   && !string.IsNullOrEmpty(launchArgs.AppId)
                                   && !string.IsNullOrEmpty(launchArgs.AppName)
                                   && !string.IsNullOrEmpty(launchArgs.AppIconUrl);
-                if (!checkData2 && launchArgs.ShouldCreateAppShortcut) {
+                if (!isAppShortcutDataComplete && launchArgs.ShouldCreateAppShortcut) {
                     log.Warn("Required for app shortcut: AppId, AppName, AppIconUrl");
                 }
 
-                bool checkData3 = launchArgs.ShouldCreatePlaystoreShortcut
+                bool isPlaystoreShortcutDataComplete = launchArgs.ShouldCreatePlaystoreShortcut
                                   && !string.IsNullOrEmpty(launchArgs.ApiUrl)
                                   && !string.IsNullOrEmpty(launchArgs.Source);
-                if (!checkData3 && launchArgs.ShouldCreatePlaystoreShortcut) {
+                if (!isPlaystoreShortcutDataComplete && launchArgs.ShouldCreatePlaystoreShortcut) {
                     log.Warn("Required for Playstore shortcut: ApiUrl, Source");
                 }
 
-                bool checkData4 = launchArgs.ShouldCreateRecommendedShortcuts
+                bool isRecommendedShortcutsDataComplete = launchArgs.ShouldCreateRecommendedShortcuts
                                   && !string.IsNullOrEmpty(launchArgs.ApiUrl)
                                   && !string.IsNullOrEmpty(launchArgs.Source);
-                if (!checkData4 && launchArgs.ShouldCreateRecommendedShortcuts) {
+                if (!isRecommendedShortcutsDataComplete && launchArgs.ShouldCreateRecommendedShortcuts) {
                     log.Warn("Required for recommended shortcuts: ApiUrl, Source");
                 }
 
                 // For example, an app shortcut with valid fields and a store shortcut missing
                 // ApiUrl still returns true. Only the valid kind gives the result.
-                return checkData1 && (checkData2 || checkData3 || checkData4);
+                return isCommonDataComplete && (isAppShortcutDataComplete || isPlaystoreShortcutDataComplete || isRecommendedShortcutsDataComplete);
             } catch (Exception e) {
                 log.Warn("CheckDataCompleteness error", e);
                 return false;
@@ -87,7 +87,7 @@ namespace PelleDor
             try {
                 var fileSystemManager = new FileSystemManager();
                 var uninstallDataManager = new UninstallDataManager(
-                    Path.Combine(launchArgs.LocalAppDataPath, "UninstallData.xml"),
+                    Path.Combine(launchArgs.LocalAppDataPath, UninstallDataManager.UninstallDataFilename),
                     fileSystemManager);
 
                 string tempDirPath = null;
@@ -204,11 +204,11 @@ namespace PelleDor
             try {
                 if (File.Exists(launchArgs.PlaystoreJsonFilePath)) {
                     // A non-string IconUrl value becomes null through the "as" cast.
-                    var kvp = new JavaScriptSerializer().Deserialize<Dictionary<string, object>>(File.ReadAllText(launchArgs.PlaystoreJsonFilePath));
+                    var playstoreJson = new JavaScriptSerializer().Deserialize<Dictionary<string, object>>(File.ReadAllText(launchArgs.PlaystoreJsonFilePath));
                     playstoreIconUrl = !string.IsNullOrEmpty(sourceSettings.UninstallIconUrl)
                         ? sourceSettings.UninstallIconUrl
-                        : kvp.ContainsKey("IconUrl")
-                            ? kvp["IconUrl"] as string
+                        : playstoreJson.ContainsKey("IconUrl")
+                            ? playstoreJson["IconUrl"] as string
                             : string.Empty;
                 } else {
                     playstoreIconUrl = !string.IsNullOrEmpty(sourceSettings.UninstallIconUrl)
@@ -224,7 +224,7 @@ namespace PelleDor
             bool result = shortcutManager
                 .UpdateShortcut(
                     string.Empty,
-                    "Play Store",
+                    ShortcutManager.PlaystoreShortcutName,
                     PrepareIconFile(launchArgs, playstoreIconUrl, String.Empty),
                     launchArgs.PlaystoreJsonFilePath,
                     launchArgs.Source,
@@ -236,15 +236,15 @@ namespace PelleDor
             // missing, nothing is written.
             if (result) {
                 try {
-                    string UserConfigPath = Path.Combine(launchArgs.LocalAppDataPath, "userconfig.json");
+                    string userConfigPath = Path.Combine(launchArgs.LocalAppDataPath, CommonConfigurationManager.ConfigFilename);
 
-                    if (File.Exists(UserConfigPath)) {
-                        var bgDataManager = new CommonConfigurationManager(UserConfigPath, null, true);
-                        var bgData = bgDataManager.LoadFromFile();
+                    if (File.Exists(userConfigPath)) {
+                        var configurationManager = new CommonConfigurationManager(userConfigPath, null, true);
+                        var configuration = configurationManager.LoadFromFile();
 
-                        bgData.CreatePlaystoreShortcutOnInstall = true;
+                        configuration.CreatePlaystoreShortcutOnInstall = true;
 
-                        bgDataManager.SaveToFile(bgData);
+                        configurationManager.SaveToFile(configuration);
                     }
                 } catch (Exception e) {
                     log.Warn("Error updating 'userconfig.json' file", e);

@@ -70,13 +70,13 @@ namespace Downloader.Helpers
 
             try
             {
-                const string L_256x = ".ico";
+                const string DefaultIconExtension = ".ico";
                 // With an APK URL the icon keeps the remote file's extension where it has one;
                 // otherwise it falls back to .ico.
                 var iconExtension = !string.IsNullOrEmpty(this.applicationData.ApkUrl)
                                     && !string.IsNullOrEmpty(Path.GetExtension(this.applicationData.IconUrl))
                     ? Path.GetExtension(this.applicationData.IconUrl)
-                    : L_256x;
+                    : DefaultIconExtension;
                 var iconFilename = this.applicationData.ApkPackageName + ".icon" + iconExtension;
                 var iconFilePath =
                     Path.Combine(StartupDataManager.GetLocalAppDataWithGameNamePath(this.startupData), iconFilename);
@@ -100,8 +100,7 @@ namespace Downloader.Helpers
             }
             catch (Exception e)
             {
-                var message = "Can't create desktop icons";
-                log.Error(message, e);
+                log.Error("Can't create desktop icons", e);
                 this.stats.SendException(e);
             }
         }
@@ -134,7 +133,7 @@ namespace Downloader.Helpers
             {
                 var configPath = Path.Combine(
                     this.startupData.LocalAppDataPath,
-                    "userconfig.json");
+                    CommonConfigurationManager.ConfigFilename);
                 if (!File.Exists(configPath))
                 {
                     log.Debug($"The '{configPath}' file doesn't exist.");
@@ -166,10 +165,10 @@ namespace Downloader.Helpers
                 var desktopPath = string.Empty;
 
                 // Without a configured caption the shortcut is named "<AppName> url".
-                var defaultUpdatedName = this.applicationData?.UrlShortcut?.Caption;
-                if (string.IsNullOrEmpty(defaultUpdatedName))
+                var shortcutName = this.applicationData?.UrlShortcut?.Caption;
+                if (string.IsNullOrEmpty(shortcutName))
                 {
-                    defaultUpdatedName = appName + " url";
+                    shortcutName = appName + " url";
                 }
 
                 if (!string.IsNullOrEmpty(this.applicationData?.UrlShortcut?.Url))
@@ -200,7 +199,7 @@ namespace Downloader.Helpers
 
                         this.shortcutManager.UpdateShortcut(
                             string.Empty,
-                            defaultUpdatedName,
+                            shortcutName,
                             resultIcon,
                             url,
                             string.Empty,
@@ -211,7 +210,7 @@ namespace Downloader.Helpers
 
                         // desktopPath stays empty if any step failed, which skips the uninstall
                         // record below.
-                        desktopPath = this.shortcutManager.GetDektopShortcutPath(defaultUpdatedName);
+                        desktopPath = this.shortcutManager.GetDektopShortcutPath(shortcutName);
                     }
                     catch (Exception e)
                     {
@@ -248,8 +247,7 @@ namespace Downloader.Helpers
                     }
                     catch (Exception e)
                     {
-                        var msg = "Can't write uninstall data file.";
-                        log.Error(msg, e);
+                        log.Error("Can't write uninstall data file.", e);
                         this.stats.SendException(e);
                     }
                 }

@@ -181,11 +181,11 @@ namespace Common.Managers
             bool result = false;
             // Creators are tried in list order. An exception moves on to the next one, and the
             // first that succeeds stops the loop.
-            foreach (var shortcutManager in shortcutLinkCreators)
+            foreach (var shortcutLinkCreator in shortcutLinkCreators)
             {
                 try
                 {
-                    result = UpdateShortcutInternal(shortcutManager, path, targetPath, workDir, iconPath,
+                    result = UpdateShortcutInternal(shortcutLinkCreator, path, targetPath, workDir, iconPath,
                         args, name);
                     if (result)
                     {
@@ -194,7 +194,7 @@ namespace Common.Managers
                 }
                 catch (Exception ex)
                 {
-                    log.Warn($"Update shortcut via {shortcutManager.GetType().Name} throws error.",
+                    log.Warn($"Update shortcut via {shortcutLinkCreator.GetType().Name} throws error.",
                         ex);
                 }
             }

@@ -63,7 +63,7 @@ namespace Downloader.Helpers
             if (codes.Length>0)
             {
                 var res = MsiGetProductInfo(codes[0], "VersionString", sb, ref size);
-                if ((uint)res == (int) MsiError.Success)
+                if (res == MsiError.Success)
                     version = sb.ToString();
             }
             return version;

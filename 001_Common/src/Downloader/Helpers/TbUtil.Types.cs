@@ -10,7 +10,7 @@ namespace Downloader.Helpers
         [ComImport]
         [Guid("56fdf344-fd6d-11d0-958a-006097c9a090")]
         [ClassInterface(ClassInterfaceType.None)]
-        private class Tb
+        private class TaskbarList
         {
         }
 

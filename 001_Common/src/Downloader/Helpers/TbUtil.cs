@@ -23,8 +23,8 @@ namespace Downloader.Helpers
         [ComImport]
         [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
         [Guid("c43dc798-95d1-4bea-9030-bb99e2983a1a")]
-        [CoClass(typeof(Tb))]
-        private interface ITbList
+        [CoClass(typeof(TaskbarList))]
+        private interface ITaskbarList3
         {
             /// <summary>
             /// Method order must match the COM vtable; adding, removing or reordering entries would
@@ -48,7 +48,7 @@ namespace Downloader.Helpers
         #endregion
 
         private readonly IntPtr hwnd;
-        private readonly ITbList tb;
+        private readonly ITaskbarList3 taskbarList;
 
         #region Interop
 
@@ -79,9 +79,9 @@ namespace Downloader.Helpers
         public TbUtil(IntPtr handle)
         {
             hwnd = handle;
-            tb = new Tb() as ITbList;
+            taskbarList = new TaskbarList() as ITaskbarList3;
             // HrInit has to be called before any other method of the taskbar object is used.
-            tb.HrInit();
+            taskbarList.HrInit();
         }
 
         /// <summary>
@@ -151,7 +151,7 @@ namespace Downloader.Helpers
 
             try
             {
-                tb.SetProgressValue(hwnd, (ulong)progress, 100);
+                taskbarList.SetProgressValue(hwnd, (ulong)progress, 100);
             }
             catch (Exception e)
             {

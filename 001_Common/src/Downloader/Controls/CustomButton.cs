@@ -230,25 +230,25 @@ namespace Downloader.Controls
 
                 var stringSize = graphics.MeasureString(this.Text, this.Font, this.ClientRectangle.Size);
 
-                // Despite the name this is the whole free space, used for right or bottom
-                // alignment; half of it gives centring.
-                var halfWidth = this.ClientRectangle.Width - stringSize.Width - 2;
-                var halfHeight = this.ClientRectangle.Height - stringSize.Height - 0;
+                // The whole free space, used for right or bottom alignment; half of it gives
+                // centring.
+                var freeWidth = this.ClientRectangle.Width - stringSize.Width - 2;
+                var freeHeight = this.ClientRectangle.Height - stringSize.Height;
 
-                var halfX = halfWidth / 2;
-                var halfY = halfHeight / 2;
+                var halfX = freeWidth / 2;
+                var halfY = freeHeight / 2;
 
                 var stringPoint = this.TextAlign switch
                 {
                     System.Drawing.ContentAlignment.TopLeft => new PointF(2, 0),
                     System.Drawing.ContentAlignment.MiddleLeft => new PointF(2, halfY),
-                    System.Drawing.ContentAlignment.BottomLeft => new PointF(2, halfHeight),
+                    System.Drawing.ContentAlignment.BottomLeft => new PointF(2, freeHeight),
                     System.Drawing.ContentAlignment.TopCenter => new PointF(halfX, 0),
                     System.Drawing.ContentAlignment.MiddleCenter => new PointF(halfX, halfY),
-                    System.Drawing.ContentAlignment.BottomCenter => new PointF(halfX, halfHeight),
-                    System.Drawing.ContentAlignment.TopRight => new PointF(halfWidth, 0),
-                    System.Drawing.ContentAlignment.MiddleRight => new PointF(halfWidth, halfY),
-                    System.Drawing.ContentAlignment.BottomRight => new PointF(halfWidth, halfHeight),
+                    System.Drawing.ContentAlignment.BottomCenter => new PointF(halfX, freeHeight),
+                    System.Drawing.ContentAlignment.TopRight => new PointF(freeWidth, 0),
+                    System.Drawing.ContentAlignment.MiddleRight => new PointF(freeWidth, halfY),
+                    System.Drawing.ContentAlignment.BottomRight => new PointF(freeWidth, freeHeight),
                     _ => new PointF(2, 0)
                 };
 
@@ -270,11 +270,11 @@ namespace Downloader.Controls
                                           : (Focused | isMouseOver) ? mouseOverBorderColor
                                                                         : enableBorderColor;
 
-                using (var pen = new SolidBrush(this.BackColor))
+                using (var brush = new SolidBrush(this.BackColor))
                 {
                     // The area is first filled with the parent BackColor so the rounded corners do
                     // not show stale pixels.
-                    graphics.FillRectangle(pen, Rectangle.Inflate(this.ClientRectangle, 2, 2));
+                    graphics.FillRectangle(brush, Rectangle.Inflate(this.ClientRectangle, 2, 2));
                 }
 
                 using (var brush = new SolidBrush(backColor))

@@ -72,7 +72,7 @@ namespace PelleDor
             var parsedArgs = new LaunchArgs();
             try
             {
-                var p = new OptionSet
+                var optionSet = new OptionSet
                 {
                     {
                         "api-url=",
@@ -205,7 +205,7 @@ namespace PelleDor
                 log.Info("Parsing launch args...");
                 // Parse returns the arguments that matched no option; they are kept only in the
                 // log.
-                foreach (var extraArg in p.Parse(args))
+                foreach (var extraArg in optionSet.Parse(args))
                     log.Info($"Extra arg: {extraArg}");
 
                 launchArgs = parsedArgs;
